@@ -83,6 +83,7 @@ namespace UnityEngine
         }
 
         public Transform transform { get; internal set; }
+        public bool activeSelf => activo;
         internal bool Activo => activo && !destruido && (transform.padre == null || transform.padre.gameObject.Activo);
 
         public void SetActive(bool value)
