@@ -17,6 +17,14 @@ void OnMouseDown()
         }
 
     }
+    void Update()
+    {
+        if (elInicio == true)
+        {
+            elInicio = false;
+            StartCoroutine(NeoPinheiro());
+        }
+    }
     public GameObject Bubbles;
     IEnumerator NeoPinheiro()
     {

@@ -10,6 +10,12 @@ public float x;
 public float z;
 public float v;
 
+void Start()
+{
+StartCoroutine(Timmi());
+StartCoroutine(Noch());
+}
+
 IEnumerator Timmi()
 {
 for(;;)
