@@ -79,7 +79,7 @@ while (SceneManager.GetActiveScene().buildIndex == 2)
     {
         d.gameObject.SendMessage("OnTriggerEnter", cuerpo);
     }
-    Debug.Log("Monstruo en " + monstruo.transform.position);
+    Debug.Log("Monstruo en " + monstruo.transform.position + "; golpes que le quedan: " + vidaMonstruo.HitsToDefeat);
     Engine.Run(0.6f);
 }
 Debug.Log("Escena " + SceneManager.GetActiveScene().buildIndex);
