@@ -61,7 +61,7 @@ namespace UnityEngine
             }
         }
 
-        // Host's part: the scripts of active objects in the scene.
+        // Host's part: the components of type T on the scene's active objects.
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             return Engine.escena.Where(g => g.Activo).SelectMany(g => g.componentes.OfType<T>()).ToArray();
@@ -72,7 +72,6 @@ namespace UnityEngine
     {
         public string name;
         public string tag = "Untagged";
-        internal bool activo = true;
         internal List<Component> componentes = new List<Component>();
 
         public GameObject(string name = "GameObject")
@@ -83,12 +82,12 @@ namespace UnityEngine
         }
 
         public Transform transform { get; internal set; }
-        public bool activeSelf => activo;
-        internal bool Activo => activo && !destruido && (transform.padre == null || transform.padre.gameObject.Activo);
+        public bool activeSelf { get; private set; } = true;
+        internal bool Activo => activeSelf && !destruido && (transform.padre == null || transform.padre.gameObject.Activo);
 
         public void SetActive(bool value)
         {
-            activo = value;
+            activeSelf = value;
         }
 
         public T AddComponent<T>() where T : Component, new()
