@@ -40,6 +40,7 @@ public class LogoT : MonoBehaviour
         }
         if(t>=1f ){
             StartCoroutine(Count());
+            yield break;
         }
         StartCoroutine(Fade());
     }public IEnumerator Fades(){

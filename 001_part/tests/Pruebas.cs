@@ -15,10 +15,14 @@ public class LogoYMenuTests : Escena
         SpriteRenderer sprite = logo.AddComponent<SpriteRenderer>();
         logo.AddComponent<LogoT>();
         int cuadros = 0, opacos = 0;
+        float alfa = 0;
         while (SceneManager.GetActiveScene().buildIndex != 1 && cuadros++ < 500)
         {
             Engine.Step();
             opacos += sprite.material.color.a >= 0.999f ? 1 : 0;
+            // The fade out steps 0.1 at a time, as the fade in does, with no piled-up Fades.
+            Assert.InRange(alfa - sprite.material.color.a, -0.11f, 0.11f);
+            alfa = sprite.material.color.a;
         }
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
         Assert.True(opacos > 25);
