@@ -7,7 +7,7 @@ public class LogoT : MonoBehaviour
 public IEnumerator Count()
 {
 yield return new WaitForSeconds(0.01f);
-    StopCoroutine(Fades());
+    StopCoroutine("Fades");
 }
 public IEnumerator Fade()
 {
@@ -18,7 +18,7 @@ for (float f=1f;f>=0;f-=0.01f)
 GetComponent<SpriteRenderer>().color = new Color(0.4f,0.5f,0.2f,f);
 yield return new WaitForSeconds(0.00002f);
 }
-StopCoroutine(Fades());
+StopCoroutine("Fades");
 }
 public IEnumerator Fades()
 {

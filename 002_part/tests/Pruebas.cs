@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -164,14 +163,19 @@ public class SpritesTests : Escena
         Engine.Run(2.1f);
         Assert.Equal((0.4f, 0.5f, 0.2f), (sprite.color.r, sprite.color.g, sprite.color.b));
         Assert.InRange(sprite.color.a, 0, 0.01f);
-        logo.StartCoroutine(logo.Fades());
+        logo.StartCoroutine("Fades");
         Assert.Equal(new Color(0.25f, 0.25f, 0.25f, 1), sprite.color);
         Engine.Run(12.6f);
         Assert.Equal((0.25f, 0.25f, 0.25f), (sprite.color.r, sprite.color.g, sprite.color.b));
         Assert.InRange(sprite.color.a, 0, 0.01f);
-        IEnumerator cuenta = logo.Count();
-        Assert.True(cuenta.MoveNext());
-        Assert.IsType<WaitForSeconds>(cuenta.Current);
-        Assert.False(cuenta.MoveNext());
+        // Count stops the running Fades after 0.01 s, and Fade stops it when it ends.
+        logo.StartCoroutine("Fades");
+        logo.StartCoroutine(logo.Count());
+        Engine.Run(1);
+        Assert.InRange(sprite.color.a, 0.99f, 1);
+        logo.StartCoroutine("Fades");
+        logo.StartCoroutine(logo.Fade());
+        Engine.Run(12.6f);
+        Assert.InRange(sprite.color.a, 0.8f, 0.9f);
     }
 }

@@ -133,6 +133,7 @@ namespace UnityEngine
     class Corrutina
     {
         public IEnumerator rutina;
+        public string nombre;
         public float despierta;
         public int cuadro;
     }
@@ -147,19 +148,30 @@ namespace UnityEngine
         // As in Unity, a coroutine runs at once up to its first yield.
         public void StartCoroutine(IEnumerator routine)
         {
-            Corrutina c = new Corrutina { rutina = routine };
-            corrutinas.Add(c);
-            Seguir(c);
+            Empezar(routine, null);
         }
 
+        // As in Unity, only a coroutine started by its name stops by its name.
         public void StartCoroutine(string methodName)
         {
-            StartCoroutine((IEnumerator)GetType().GetMethod(methodName, Metodos).Invoke(this, null));
+            Empezar((IEnumerator)GetType().GetMethod(methodName, Metodos).Invoke(this, null), methodName);
+        }
+
+        void Empezar(IEnumerator routine, string nombre)
+        {
+            Corrutina c = new Corrutina { rutina = routine, nombre = nombre };
+            corrutinas.Add(c);
+            Seguir(c);
         }
 
         public void StopCoroutine(IEnumerator routine)
         {
             corrutinas.RemoveAll(c => c.rutina == routine);
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            corrutinas.RemoveAll(c => c.nombre == methodName);
         }
 
         public static void print(object message)
