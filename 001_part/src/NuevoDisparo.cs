@@ -17,7 +17,7 @@ public class NuevoDisparo : MonoBehaviour
     public GameObject[] pistolas = new GameObject[5];
     void Update()
     {
-        Viusal();
+        Visual();
         if (Input.GetMouseButtonDown(0) && coolDownShoot == true && caset >0){
             // The bullet takes the character's rotation, not the fire point's, so it flies where
             // the body faces.
@@ -59,7 +59,7 @@ public class NuevoDisparo : MonoBehaviour
         /// Shows the model whose index is 4 minus caset, so pistolas needs five entries. Any other
         /// caset value leaves the models unchanged.
         /// </summary>
-        void Viusal(){
+        void Visual(){
             if(caset==4){
                 pistolas[0].SetActive(true);
                 pistolas[1].SetActive(false);
