@@ -9,15 +9,15 @@ public class Desvio : MonoBehaviour
 
     void Start()
     {
-    // Speeds below 5 run Ko, which moves +500 on local z each step; other speeds run Ke, which
-    // moves -500.
+    // Speeds below 5 run Avance, which moves +500 on local z each step; other speeds run
+    // Retroceso, which moves -500.
     if (velocidad < 5f)
     {
-    StartCoroutine(Ko());
+    StartCoroutine(Avance());
     }
     else
     {
-    StartCoroutine(Ke());
+    StartCoroutine(Retroceso());
     }
 
     }
@@ -33,7 +33,7 @@ if (enemigo.enabled == false)
 transform.Translate(Vector3.zero);
 }
 
-IEnumerator Ke()
+IEnumerator Retroceso()
 {
     for(;;)
     {
@@ -43,7 +43,7 @@ yield return new WaitForSeconds(0.2f);
     }
 }
 
-IEnumerator Ko()
+IEnumerator Avance()
 {
     for(;;)
     {
