@@ -12,11 +12,11 @@ public float v;
 
 void Start()
 {
-StartCoroutine(Timmi());
-StartCoroutine(Noch());
+StartCoroutine(Desplazamiento());
+StartCoroutine(Giro());
 }
 
-IEnumerator Timmi()
+IEnumerator Desplazamiento()
 {
 for(;;)
     {
@@ -29,7 +29,7 @@ if (y == 1)
  yield return new WaitForSeconds(0.01f);
     }   
 }
-IEnumerator Noch()
+IEnumerator Giro()
 {
 for(;;)
 {
