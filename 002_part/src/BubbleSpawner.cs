@@ -22,11 +22,11 @@ void OnMouseDown()
         if (elInicio == true)
         {
             elInicio = false;
-            StartCoroutine(NeoPinheiro());
+            StartCoroutine(CargaEscena());
         }
     }
     public GameObject Bubbles;
-    IEnumerator NeoPinheiro()
+    IEnumerator CargaEscena()
     {
                             SceneManager.LoadScene("SampleScene");
 
