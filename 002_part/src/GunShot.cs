@@ -30,9 +30,9 @@ if (Input.GetButtonDown("Fire1"))
     // No shot while reloading or empty; each shot spends one of the six rounds a reload gives.
     if (isReloadingRevolver == true || RevolverBullets == 0)
     {return;}
-GameObject Rev = Instantiate(BulletPrefab, firePointCenter.position, firePointCenter.rotation);
-Bullet1 rey = Rev.GetComponent<Bullet1>();
-rey.OriginalSpeed = 30f;
+GameObject bullet = Instantiate(BulletPrefab, firePointCenter.position, firePointCenter.rotation);
+Bullet1 bala = bullet.GetComponent<Bullet1>();
+bala.OriginalSpeed = 30f;
 RevolverBullets--;
 }
 // Checked every frame, so reload starts right after the last round; the flag stops a second
